@@ -759,7 +759,7 @@ public class GP_manager : MonoBehaviour {
 	public void RateUs(string url)
 	{
 		PlayerPrefs.SetInt("IsRate",1);
-		Application.OpenURL("你的网址");
+		Application.OpenURL(url);
 		this.gameObject.GetComponent<ExtraItemADs>().RateusAnimate_out();
 	}
 	

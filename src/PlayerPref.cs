@@ -28,6 +28,6 @@ public sealed class PlayerPref {
 	public static Slider Menu_Loading;
 	public static GameObject CurrentGun;
 	public static bool IsQualityLow = true, IsComeFromMenu = true;
-	public static string CurrentWeaponName = "狙击手",RewardedBonusType = "现金",MissionTask = "在第一次任务中消灭所有敌人", MissionName= "辅助";
+	public static string CurrentWeaponName = "Sniper",RewardedBonusType = "现金",MissionTask = "在第一次任务中消灭所有敌人", MissionName= "辅助";
 
 }
