@@ -148,7 +148,7 @@ public static class Scenes {
 		Fill(manager.AddComponent<GP_animation>(), ui);
 
 		Target target = manager.AddComponent<Target>();
-		target.AreaKills = new[] { 2, TotalKillInMission[(level - 1) % 5] };
+		target.AreaKills = new[] { 2, PlayerPref.TotalEnemy };
 		target.AreaPointer = new[] { Make<MovePointout>("Pointer1").gameObject, Make<MovePointout>("Pointer2").gameObject };
 		target.AreaPointer[0].transform.position = new Vector3(0, 10, 30);
 		target.AreaPointer[1].transform.position = new Vector3(30, 10, 30);
@@ -163,6 +163,7 @@ public static class Scenes {
 		missions.MissionName = MissionName;
 		missions.MissionTask = MissionTask;
 		missions.TotalKillInMission = TotalKillInMission;
+		gp.info = missions;
 
 		GameObject hostage = Make("Hostage");
 		hostage.transform.position = new Vector3(5, 0, 0);
