@@ -61,13 +61,14 @@ public static class Scenes {
 	static void Fill(object section, Transform parent) {
 		foreach (FieldInfo f in section.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)) {
 			Type type = f.FieldType;
+			object value = f.GetValue(section);
 			if (type.IsNested && type.DeclaringType.IsSubclassOf(typeof(MonoBehaviour))) {
-				if (f.GetValue(section) == null)
-					f.SetValue(section, Activator.CreateInstance(type));
-				Fill(f.GetValue(section), parent);
-			} else if (f.GetValue(section) == null && type == typeof(GameObject)) {
+				if (value == null)
+					f.SetValue(section, value = Activator.CreateInstance(type));
+				Fill(value, parent);
+			} else if (value == null && type == typeof(GameObject)) {
 				f.SetValue(section, Make<Image>(f.Name, parent).gameObject);
-			} else if (f.GetValue(section) == null && (type == typeof(Text) || type == typeof(Image) || type == typeof(Slider) || type == typeof(Camera) || type == typeof(AudioSource))) {
+			} else if (value == null && (type == typeof(Text) || type == typeof(Image) || type == typeof(Slider) || type == typeof(Camera) || type == typeof(AudioSource))) {
 				f.SetValue(section, Make(f.Name, parent).AddComponent(type));
 			}
 		}
