@@ -178,8 +178,8 @@ public class GP_manager : MonoBehaviour {
 			// Countdown left in seconds: DefuseBombTime is in minutes, so 2 minutes with 30 s
 			// played gives 120 - 30 = 90, shown as "1:30".
 			tempt=60*PlayerPref.DefuseBombTime - timer;
-			// Clamping at 0 keeps the display from going negative once time runs out. Timeover is
-			// still called every frame while tempt stays at 0 and the game is not yet over.
+			// Clamping at 0 keeps the display from going negative once time runs out. Timeover marks
+			// the game over, so it runs once.
 			tempt=Mathf.Clamp(tempt,0,tempt);
 			minutes = Mathf.Floor(tempt / 60);
 			seconds = tempt % 60;
@@ -222,6 +222,7 @@ public class GP_manager : MonoBehaviour {
 	}
 	public void Timeover(Vector3 point)
 	{
+		PlayerPref.IsGameOver=true;
 		GameObject.Find ("FPS Player").GetComponent<FPSPlayer>().ApplyDamage (50, null, false);
 		Health (0);
 		WeaponEffectsComponent.ExplosionEffect(point);
@@ -453,9 +454,10 @@ public class GP_manager : MonoBehaviour {
 	{
 		PlayerPref.TotalTimePlayed=PlayerPrefs.GetFloat("Total Time Played");
 		// Adds this session's timer to the saved total. Called on completion and on Home, so both
-		// paths record the session.
+		// paths record the session; the timer is then cleared so that Home after completion adds none.
 		PlayerPref.TotalTimePlayed+=timer;
 		PlayerPrefs.SetFloat("Total Time Played", PlayerPref.TotalTimePlayed);
+		timer=0;
 	}
 	public void GameCompleted()
 	{
@@ -620,7 +622,8 @@ public class GP_manager : MonoBehaviour {
 		// Mission numbers start at 1, while the info arrays start at 0, hence the i-1. Scene index
 		// i is loaded.
 		int i=PlayerPref.MissionNo+1;
-		PlayerPrefs.SetInt("Total_unlock_levels", PlayerPref.MissionNo+1);//保存存档
+		if(PlayerPrefs.GetInt("Total_unlock_levels") <= PlayerPref.MissionNo)
+			PlayerPrefs.SetInt("Total_unlock_levels", PlayerPref.MissionNo+1);//保存存档
 		PlayerPref.IsComeFromMenu=true;
 
 		info = GameObject.Find("AllMissionInfo").gameObject.GetComponent<AllMissionInfo>();//关卡具体信息

@@ -30,11 +30,11 @@ public class MineLight : MonoBehaviour {
 	void increasingPower(){
 		// Each half swings _InnerColorPower between 0.25 and 1 over 0.35 seconds, so one full
 		// pulse takes 0.7 seconds.
-		iTween.ValueTo (gameObject, iTween.Hash("from",0.25f, "to", 1f, "time",0.35f, "eassetype", iTween.EaseType.easeInOutCubic, "onupdate", "colorUpdate", "oncomplete", "decreasingPower"));
+		iTween.ValueTo (gameObject, iTween.Hash("from",0.25f, "to", 1f, "time",0.35f, "easetype", iTween.EaseType.easeInOutCubic, "onupdate", "colorUpdate", "oncomplete", "decreasingPower"));
 	}
 
 	void decreasingPower(){
-		iTween.ValueTo (gameObject, iTween.Hash("from",1f, "to", 0.25f, "time",0.35f,"eassetype", iTween.EaseType.easeInOutCubic,  "onupdate", "colorUpdate", "oncomplete", "increasingPower"));
+		iTween.ValueTo (gameObject, iTween.Hash("from",1f, "to", 0.25f, "time",0.35f,"easetype", iTween.EaseType.easeInOutCubic,  "onupdate", "colorUpdate", "oncomplete", "increasingPower"));
 	}
 
 	ExtraItemADs Ob_GPmanaer;
@@ -43,6 +43,8 @@ public class MineLight : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
+		if(Target==null)
+			return;
 		playerDistance = Vector3.Distance (Target.transform.position, transform.position);
 		// isMinesTextShow is static and shared by every mine, so only the first mine the player
 		// reaches within 9 units triggers the notice until something clears the flag.

@@ -333,6 +333,9 @@ public class Quest : MonoBehaviour {
 				}
 		}
 
+		// remove all items from the List
+		items.RemoveRange (0, items.Count);
+		quest.Clear ();
 		totalquest = 0;
 		PlayerPref.TotalQuest = 0;
 		// Children count only if named "quest1 (1)", "quest1 (2)" and so on in child order; once
@@ -358,9 +361,6 @@ public class Quest : MonoBehaviour {
 			}
 		}
 		
-		// remove all items from the List
-		items.RemoveRange (0, items.Count);
-		quest.Clear ();
 		items = items.OrderByDescending (w => w.Percentage).ToList ();
 		LogItems("Sorted");
 		// "00" pads to two digits, e.g. 3 shows as 03.

@@ -13,6 +13,7 @@ public class MenuTests {
 		Load(0, () => PlayerPrefs.SetInt("Total HeadShot", 15));
 		Assert.Equal(150, Percent(3));
 		Assert.Equal("01", Text("TextTotalQuest"));
+		Assert.True(Active("quest1 (1)/Claim"));
 		Get<Quest>("QuestBoard").resetQuest();
 		Assert.True(Active("quest1 (1)/Claim"));
 		Assert.False(Active("quest1 (1)/Txt_percent"));

@@ -45,10 +45,10 @@ public class MissionTests {
 		Assert.Equal(Color.red, Get<Text>("TxtTime").color);
 		Engine.Run(9);
 		Assert.Equal("0:00", Text("TxtTime"));
-		Assert.True(Get<FPSPlayer>("FPS Player").hitPoints <= 50);
 		Assert.Contains("explosion at", Log.ToString());
 		Engine.Run(1.1f);
 		Assert.True(Active("GameOver"));
+		Assert.Equal(50, Get<FPSPlayer>("FPS Player").hitPoints);
 	}
 
 	[Fact]
@@ -184,6 +184,8 @@ public class MissionTests {
 	public void UnlockIsNeverLoweredAndStopsAtFive() {
 		Load(2, () => PlayerPrefs.SetInt("Total_unlock_levels", 4));
 		Kill(4);
+		Assert.Equal(4, Saved("Total_unlock_levels"));
+		Manager.NextMission();
 		Assert.Equal(4, Saved("Total_unlock_levels"));
 		Load(5);
 		Kill(6);
