@@ -111,7 +111,7 @@ public class GP_manager : MonoBehaviour {
 	public GameObject ADSui;
 	private float minutes;
 	private float seconds;
-	private float tempt;
+	private float timeLeft;
 	void Start () {
 		Android_Unity_Ads.chaPing_id = 1002;
 		Android_Unity_Ads.m_Android_Unity_Ads.ChaPingShow();
@@ -177,18 +177,18 @@ public class GP_manager : MonoBehaviour {
 		{
 			// Countdown left in seconds: DefuseBombTime is in minutes, so 2 minutes with 30 s
 			// played gives 120 - 30 = 90, shown as "1:30".
-			tempt=60*PlayerPref.DefuseBombTime - timer;
+			timeLeft=60*PlayerPref.DefuseBombTime - timer;
 			// Clamping at 0 keeps the display from going negative once time runs out. Timeover marks
 			// the game over, so it runs once.
-			tempt=Mathf.Clamp(tempt,0,tempt);
-			minutes = Mathf.Floor(tempt / 60);
-			seconds = tempt % 60;
+			timeLeft=Mathf.Clamp(timeLeft,0,timeLeft);
+			minutes = Mathf.Floor(timeLeft / 60);
+			seconds = timeLeft % 60;
 			
 			// The text turns red in the last 10 seconds. Nothing here sets it back to another
 			// color.
-			if(tempt <= 10)
+			if(timeLeft <= 10)
 				GPMain.TxtTime.color=Color.red;
-			if(tempt <= 0)
+			if(timeLeft <= 0)
 				Timeover(Camera.main.transform.position);
 		}
 		else

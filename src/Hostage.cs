@@ -7,7 +7,7 @@ public class Hostage : MonoBehaviour {
 	string behavior = "default";
 	private Animator anim;
 	bool isDead;
-	GP_manager Ob_GPmanaer;
+	GP_manager Ob_GPmanager;
 	float playerDistance;
 	float TargetDistance;
 
@@ -21,7 +21,7 @@ public class Hostage : MonoBehaviour {
 		// death triggers no game over.
 		if(PlayerPref.is_apply_chang)
 		{
-			Ob_GPmanaer= GameObject.Find("GP_Manager").GetComponent<GP_manager>();
+			Ob_GPmanager= GameObject.Find("GP_Manager").GetComponent<GP_manager>();
 		}
 		anim.SetLayerWeight(1, 1);		
 	}
@@ -41,7 +41,7 @@ public class Hostage : MonoBehaviour {
 			break;
 		// The destination is set once and the state goes back to default, so the run command is
 		// not issued again every frame.
-		case "Fredom":
+		case "Freedom":
 			agent.destination = Target.transform.position;
 			if (!anim.GetCurrentAnimatorStateInfo (0).IsName ("Run")) {
 				anim.Play ("Run");
@@ -64,7 +64,7 @@ public class Hostage : MonoBehaviour {
 		// The hostage starts running to the target once the counted kills reach the threshold.
 		// With the default of 2, that happens on the second kill.
 		if (KillEnemies >= RescueAfterKillEnemies) {
-			behavior = "Fredom";
+			behavior = "Freedom";
 		}
 	}
 	public void Die()
@@ -84,9 +84,9 @@ public class Hostage : MonoBehaviour {
 	}
 
 	public void ShowWindowGameover(){
-		if(Ob_GPmanaer!=null)
+		if(Ob_GPmanager!=null)
 		{
-			Ob_GPmanaer.GameOver();
+			Ob_GPmanager.GameOver();
 		}
 	}
 }

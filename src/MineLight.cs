@@ -16,10 +16,10 @@ public class MineLight : MonoBehaviour {
 		if(GameObject.Find ("FPS Player")){
 			Target = GameObject.Find ("FPS Player").transform;
 		}
-		// The ExtraItemADs lookup happens only while is_apply_chang is set; otherwise Ob_GPmanaer
+		// The ExtraItemADs lookup happens only while is_apply_chang is set; otherwise Ob_ExtraItemADs
 		// stays null and Update skips the notice call.
 		if(PlayerPref.is_apply_chang){
-			Ob_GPmanaer = GameObject.Find ("GP_Manager").GetComponent<ExtraItemADs>();
+			Ob_ExtraItemADs = GameObject.Find ("GP_Manager").GetComponent<ExtraItemADs>();
 		}
 	}
 	
@@ -37,7 +37,7 @@ public class MineLight : MonoBehaviour {
 		iTween.ValueTo (gameObject, iTween.Hash("from",1f, "to", 0.25f, "time",0.35f,"easetype", iTween.EaseType.easeInOutCubic,  "onupdate", "colorUpdate", "oncomplete", "increasingPower"));
 	}
 
-	ExtraItemADs Ob_GPmanaer;
+	ExtraItemADs Ob_ExtraItemADs;
 	Transform Target;
 	float playerDistance;
 
@@ -49,8 +49,8 @@ public class MineLight : MonoBehaviour {
 		// isMinesTextShow is static and shared by every mine, so only the first mine the player
 		// reaches within 9 units triggers the notice until something clears the flag.
 		if(!PlayerPref.isMinesTextShow && playerDistance<=9){
-			if(Ob_GPmanaer!=null){
-				Ob_GPmanaer.MinesNearby_in();
+			if(Ob_ExtraItemADs!=null){
+				Ob_ExtraItemADs.MinesNearby_in();
 			}
 			PlayerPref.isMinesTextShow = true;
 

@@ -183,7 +183,7 @@ public class Quest : MonoBehaviour {
 
 		// Playtime is stored in seconds; floor to whole minutes, e.g. 150 s gives 2, so time
 		// targets are in minutes.
-		float TotalTimePlayed_in_minus = Mathf.Floor(totalTimePlayed/60);
+		float TotalTimePlayed_in_minutes = Mathf.Floor(totalTimePlayed/60);
 
 		int percentage;
 		// Progress is recomputed only for slots not yet marked TaskCompleted; finished slots keep
@@ -206,7 +206,7 @@ public class Quest : MonoBehaviour {
 				if(i==1 || i==11 || i==21 || i==31 || i==41 || i==51 || i==61 || i==71 || i==81 || i==91){
 					if(PlayerPrefs.GetInt("TaskCompleted"+i) ==0){
 						if(Target[i]!=0){
-							percentage = (int)((TotalTimePlayed_in_minus*100)/Target[i]);
+							percentage = (int)((TotalTimePlayed_in_minutes*100)/Target[i]);
 						}else{
 							percentage = 0;
 						}
@@ -217,12 +217,12 @@ public class Quest : MonoBehaviour {
 					if(PlayerPrefs.GetInt("TaskCompleted"+i) ==0){
 					// Slot i maps to mission (i / 10) + 1, e.g. slot 32 reads mission 4. The two
 					// keys differ: one has no space before the number, one has.
-					int killReceivalbe = PlayerPrefs.GetInt("Total Enemies Kill In Mission"+((i/10)+1));
+					int killInMission = PlayerPrefs.GetInt("Total Enemies Kill In Mission"+((i/10)+1));
 					int killtotal  = PlayerPrefs.GetInt("Total Enemy In Mission "+((i/10)+1));
 					// With no recorded enemy total for that mission the stored percentage is left
 					// as it was.
 					if(killtotal!=0){
-						percentage =killReceivalbe*100/killtotal;
+						percentage =killInMission*100/killtotal;
 						// Clamped to -10..100 so a mission slot never shows more than 100%.
 						percentage = Mathf.Clamp (percentage, -10, 100);
 						PlayerPrefs.SetInt("Temp_percentage ="+i,percentage);
@@ -232,10 +232,10 @@ public class Quest : MonoBehaviour {
 				if(i==8 || i==18 || i==28 || i==38 || i==48 || i==58 || i==68 || i==78 || i==88 || i==98){
 					if(PlayerPrefs.GetInt("TaskCompleted"+i) ==0){
 						// The second mission set is offset by 10, e.g. slot 38 reads mission 14.
-						int killReceivalbe = PlayerPrefs.GetInt("Total Enemies Kill In Mission"+((i/10)+1+10));
+						int killInMission = PlayerPrefs.GetInt("Total Enemies Kill In Mission"+((i/10)+1+10));
 						int killtotal  = PlayerPrefs.GetInt("Total Enemy In Mission "+((i/10)+1+10));
 						if(killtotal!=0){
-							percentage =killReceivalbe*100/killtotal;
+							percentage =killInMission*100/killtotal;
 							percentage = Mathf.Clamp (percentage, -10, 100);
 							PlayerPrefs.SetInt("Temp_percentage ="+i,percentage);
 						}
