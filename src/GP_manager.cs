@@ -301,7 +301,7 @@ public class GP_manager : MonoBehaviour {
 		armortime = 1;
 		// iTween calls UpdateArmor each step and armorend at the end. These are looked up by name,
 		// so renaming either method breaks the timer silently.
-		iTween.ValueTo(this.gameObject,iTween.Hash("from",armortime,"to",armortime*0,"time",time,"onupdate","UpdateArmor","oncomplete","armorend"));
+		iTween.ValueTo(this.gameObject,iTween.Hash("from",armortime,"to",0f,"time",time,"onupdate","UpdateArmor","oncomplete","armorend"));
 
 	}
 	
@@ -626,7 +626,7 @@ public class GP_manager : MonoBehaviour {
 			PlayerPrefs.SetInt("Total_unlock_levels", PlayerPref.MissionNo+1);//保存存档
 		PlayerPref.IsComeFromMenu=true;
 
-		info = GameObject.Find("AllMissionInfo").gameObject.GetComponent<AllMissionInfo>();//关卡具体信息
+		info = GameObject.Find("AllMissionInfo").GetComponent<AllMissionInfo>();//关卡具体信息
 		
 		PlayerPref.LevelNo=i;//全局关卡编号
 		PlayerPref.MissionNo=i;

@@ -195,7 +195,7 @@ public class Quest : MonoBehaviour {
 						// Integer percent of target, e.g. 37 kills against a target of 50 gives
 						// 74. Results can pass 100, and a zero target gives 0 instead of dividing
 						// by zero.
-						percentage = (int)((totalEnemyKilled*100)/Target[i]);
+						percentage = totalEnemyKilled*100/Target[i];
 					}else{
 						percentage = 0;
 					}
@@ -244,7 +244,7 @@ public class Quest : MonoBehaviour {
 				if(i==3  || i==13 || i==23 || i==33 || i==43 || i==53 || i==63 || i==73 || i==83 || i==93){
 					if(PlayerPrefs.GetInt("TaskCompleted"+i) ==0){
 					if(Target[i]!=0){
-						percentage = (int)((TotalHead*100)/Target[i]);
+						percentage = TotalHead*100/Target[i];
 					}else{
 						percentage = 0;
 					}
@@ -254,7 +254,7 @@ public class Quest : MonoBehaviour {
 				if(i==4 || i==14 || i==24 || i==34 || i==44 || i==54 || i==64 || i==74 || i==84 || i==94){
 					if(PlayerPrefs.GetInt("TaskCompleted"+i) ==0){
 					if(Target[i]!=0){
-						percentage = (int)((TotalKillBy_sniper*100)/Target[i]);
+						percentage = TotalKillBy_sniper*100/Target[i];
 					}else{
 						percentage = 0;
 					}
@@ -264,7 +264,7 @@ public class Quest : MonoBehaviour {
 				if(i==5 || i==15 || i==25 || i==35 || i==45){
 					if(PlayerPrefs.GetInt("TaskCompleted"+i) ==0){
 					if(Target[i]!=0){
-						percentage = (int)((TotalKillBy_Shotgun*100)/Target[i]);
+						percentage = TotalKillBy_Shotgun*100/Target[i];
 					}else{
 						percentage = 0;
 					}
@@ -274,7 +274,7 @@ public class Quest : MonoBehaviour {
 				if(i==55 || i==65 || i==75 || i==85 || i==95){
 					if(PlayerPrefs.GetInt("TaskCompleted"+i) ==0){
 					if(Target[i]!=0){
-						percentage = (int)((TotalKillBy_M4*100)/Target[i]);
+						percentage = TotalKillBy_M4*100/Target[i];
 					}else{
 						percentage = 0;
 					}
@@ -284,7 +284,7 @@ public class Quest : MonoBehaviour {
 				if(i==6 || i==16 || i==26 || i==36 || i==46){
 					if(PlayerPrefs.GetInt("TaskCompleted"+i) ==0){
 					if(Target[i]!=0){
-						percentage = (int)((TotalKillBy_AK47*100)/Target[i]);
+						percentage = TotalKillBy_AK47*100/Target[i];
 					}else{
 						percentage = 0;
 					}
@@ -294,7 +294,7 @@ public class Quest : MonoBehaviour {
 				if(i==56 || i==66 || i==76 || i==86 || i==96){
 					if(PlayerPrefs.GetInt("TaskCompleted"+i) ==0){
 					if(Target[i]!=0){
-						percentage = (int)((TotalKillBy_M1911*100)/Target[i]);
+						percentage = TotalKillBy_M1911*100/Target[i];
 					}else{
 						percentage = 0;
 					}
@@ -304,7 +304,7 @@ public class Quest : MonoBehaviour {
 				if(i==7 || i==17 || i==27 || i==37 || i==47){
 					if(PlayerPrefs.GetInt("TaskCompleted"+i) ==0){
 					if(Target[i]!=0){
-						percentage = (int)((TotalKillBy_MP5*100)/Target[i]);
+						percentage = TotalKillBy_MP5*100/Target[i];
 					}else{
 						percentage = 0;
 					}
@@ -314,7 +314,7 @@ public class Quest : MonoBehaviour {
 				if(i==57 || i==67 || i==77 || i==87 || i==97){
 					if(PlayerPrefs.GetInt("TaskCompleted"+i) ==0){
 					if(Target[i]!=0){
-						percentage = (int)((TotalKillBy_FNP*100)/Target[i]);
+						percentage = TotalKillBy_FNP*100/Target[i];
 					}else{
 						percentage = 0;
 					}
@@ -324,7 +324,7 @@ public class Quest : MonoBehaviour {
 				if(i==9 || i==19 || i==29 || i==39 || i==49 || i==59 || i==69 || i==79 || i==89 || i==99){
 					if(PlayerPrefs.GetInt("TaskCompleted"+i) ==0){
 					if(Target[i]!=0){
-						percentage = (int)((TotalDistance_shot*100)/Target[i]);
+						percentage = TotalDistance_shot*100/Target[i];
 					}else{
 						percentage = 0;
 					}
@@ -364,7 +364,7 @@ public class Quest : MonoBehaviour {
 		items = items.OrderByDescending (w => w.Percentage).ToList ();
 		LogItems("Sorted");
 		// "00" pads to two digits, e.g. 3 shows as 03.
-		TextTotalQuest.text = PlayerPref.TotalQuest.ToString("00")+"";
+		TextTotalQuest.text = PlayerPref.TotalQuest.ToString("00");
 	}
 
 	/// <summary>
@@ -394,7 +394,7 @@ public class Quest : MonoBehaviour {
 		}
 		items = items.OrderByDescending (w => w.Percentage).ToList ();
 		LogItems("Sorted");
-		TextTotalQuest.text = PlayerPref.TotalQuest.ToString("00")+"";
+		TextTotalQuest.text = PlayerPref.TotalQuest.ToString("00");
 	}
 	
 	/// <summary>
@@ -414,13 +414,12 @@ public class Quest : MonoBehaviour {
 			quest[i].gameObject.transform.Find ("Text_medal").GetComponent<Text>().text = "+"+items [i].medal;
 
 			//number
-			GameObject revd = quest[i].gameObject.transform.Find("Claim").gameObject;
+			GameObject claim = quest[i].gameObject.transform.Find("Claim").gameObject;
 			// The hidden Claim sliders carry the slot number and medal reward as their values, for
 			// whatever handles the claim.
-			revd.transform.Find ("No").GetComponent<Slider>().value = items [i].No;
+			claim.transform.Find ("No").GetComponent<Slider>().value = items [i].No;
 			//number
-			GameObject revds = quest[i].gameObject.transform.Find("Claim").gameObject;
-			revds.transform.Find ("Price").GetComponent<Slider>().value = items [i].medal;
+			claim.transform.Find ("Price").GetComponent<Slider>().value = items [i].medal;
 
 			quest[i].gameObject.transform.Find ("slider_percentage").GetComponent<Slider>().value = items [i].Percentage;
 			quest[i].gameObject.transform.Find ("Task").GetComponent<Text>().text = items [i].Task;
